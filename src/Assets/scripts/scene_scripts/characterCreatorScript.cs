@@ -46,6 +46,7 @@ public class characterCreatorScript : MonoBehaviour {
 		txt_skinColor.text = "SKIN COLOR " + mainSceneScript.skinColor;
 		txt_eye.text = "EYE " + mainSceneScript.eye;
 		txt_eyebrows.text = "EYEBROW " + mainSceneScript.eyeBrow;
+		txt_nose.text = "NOSE " + mainSceneScript.nose;
 		txt_hair.text = "HAIR " + mainSceneScript.hair;
 		txt_hairColor.text = "HAIRCOLOR " + mainSceneScript.hairColor;
 	}
@@ -223,6 +224,7 @@ public class characterCreatorScript : MonoBehaviour {
 		PlayerPrefs.SetInt("isTattooFirstStart",1);
 		PlayerPrefs.SetInt("isWorkFirstStart",1);
 		PlayerPrefs.SetInt("isReceptionFirstStart",1);
+		PlayerPrefs.SetInt("isDressFirstStart",1);
 		
 		PlayerPrefs.SetInt("top", mainSceneScript.top);
 		PlayerPrefs.SetInt("topColor", mainSceneScript.topColor);
