@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -12,18 +13,20 @@ using Xunit;
 // Starts the game's scenes through the engine part in stubs/, each test from a fresh game.
 static class Game
 {
-	// A fresh start: no saved game, every static of the game and the engine as it is when the game starts, an empty scene.
+	// Every static of the game and the engine as it is when the game starts.
+	static readonly Dictionary<FieldInfo, object> start = typeof(mainSceneScript).Assembly.GetTypes().Concat(typeof(GameObject).Assembly.GetTypes())
+		.Where(type => !type.IsGenericTypeDefinition)
+		.SelectMany(type => type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+		.Where(field => !field.IsLiteral && !field.IsInitOnly)
+		.ToDictionary(field => field, field => field.GetValue(null));
+
+	// A fresh start: no saved game, the statics as they are when the game starts, an empty scene.
 	public static void Reset()
 	{
 		PlayerPrefs.DeleteAll();
 		ELANManager.scheduled.Clear();
 		SceneRunner.objects.Clear();
-		foreach (Type type in typeof(mainSceneScript).Assembly.GetTypes().Concat(typeof(GameObject).Assembly.GetTypes()))
-		{
-			foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-				if (!field.IsLiteral && !field.IsInitOnly) field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-			if (!type.IsGenericTypeDefinition) type.TypeInitializer?.Invoke(null, null);
-		}
+		foreach (var field in start) field.Key.SetValue(null, field.Value);
 	}
 
 	public static void Load(params Type[] scripts) { SceneRunner.Load(scripts); }
@@ -35,6 +38,14 @@ static class Game
 	public static T Script<T>() where T : Component { return Get<T>(typeof(T).Name); }
 
 	public static bool InScene(string name) { return SceneRunner.objects.Exists(o => o.name == name); }
+
+	// Where the object stands on the screen.
+	public static (float, float) At(string name) { Vector3 p = GameObject.Find(name).transform.localPosition; return (p.x, p.y); }
+
+	// The name of the dialog put into the scene last, if any.
+	public static string Dialog() { return SceneRunner.objects.LastOrDefault(o => o.name.StartsWith("dialogs/"))?.name; }
+
+	public static string Sprite(string image) { return Get<UnityEngine.UI.Image>(image).sprite?.name; }
 
 	// What the game and the stand-ins print while the action runs.
 	public static string Output(Action action)
