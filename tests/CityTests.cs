@@ -99,7 +99,7 @@ public class CityTests
 	{
 		mainSceneScript.xp = 5700; // level 20: the HUD takes the level from the XP
 		City();
-		typeof(citySceneScript).GetMethod(place).Invoke(Game.Script<citySceneScript>(), null);
+		Game.Call(typeof(citySceneScript), place);
 		Game.Frames(20);
 		Assert.Equal(level, Application.loadedLevelName);
 	}
@@ -127,7 +127,7 @@ public class CityTests
 	{
 		mainSceneScript.xp = xp; // one short of level 20, of level 12
 		City();
-		typeof(citySceneScript).GetMethod(place).Invoke(Game.Script<citySceneScript>(), null);
+		Game.Call(typeof(citySceneScript), place);
 		Game.Frames(20);
 		Assert.Null(Application.loadedLevelName);
 		Assert.Equal("dialogs/city_dialog_" + dialog + "(Clone)", Game.Dialog());

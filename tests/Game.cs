@@ -37,6 +37,12 @@ static class Game
 
 	public static T Script<T>() where T : Component { return Get<T>(typeof(T).Name); }
 
+	// Calls a public method of the scene's script, as its button or dialog does.
+	public static void Call(Type script, string method, params object[] arguments)
+	{
+		script.GetMethod(method).Invoke(GameObject.Find(script.Name).GetComponent<MonoBehaviour>(), arguments);
+	}
+
 	public static bool InScene(string name) { return SceneRunner.objects.Exists(o => o.name == name); }
 
 	// Where the object stands on the screen.

@@ -103,7 +103,7 @@ public class SceneTests
 		Game.Load(typeof(characterCreatorScript));
 		var field = typeof(mainSceneScript).GetField(choice);
 		field.SetValue(null, from);
-		typeof(characterCreatorScript).GetMethod(button).Invoke(Game.Script<characterCreatorScript>(), null);
+		Game.Call(typeof(characterCreatorScript), button);
 		Assert.Equal(to, field.GetValue(null));
 		if (choice == "hairColor") Assert.Equal(to, mainSceneScript.eyeBrowColor);
 	}
