@@ -15,7 +15,7 @@ namespace UnityEngine.SceneManagement
 		public static readonly List<GameObject> objects = new List<GameObject>();
 
 		// A level was asked for (Application.LoadLevel): the scene is over and runs no more frames.
-		public static bool ended;
+		internal static bool ended;
 
 		// Starts a new scene holding these scripts, each on its own object named after it.
 		public static void Load(params Type[] scripts)

@@ -108,8 +108,7 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; }
+		public void Play() { Console.WriteLine("AudioSource: " + gameObject.name + " playing"); }
 	}
 
 	public class Sprite : Object { }

@@ -169,10 +169,10 @@ public class SceneTests
 	public void MusicPlaysWhenSoundIsOnAndIsKeptAcrossScenes(int sound, bool playing)
 	{
 		mainSceneScript.sound = sound;
-		Game.Load(typeof(music));
+		string output = Game.Output(() => Game.Load(typeof(music)));
+		Assert.Equal(playing, output.Contains("AudioSource: music1 playing"));
 		Game.Frames(1);
 		Game.Load(typeof(HUDScript));
 		Assert.True(Game.InScene("music1"));
-		Assert.Equal(playing, Game.Get<AudioSource>("music1").isPlaying);
 	}
 }
