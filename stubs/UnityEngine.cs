@@ -196,10 +196,10 @@ namespace UnityEngine
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 	}
 
+	// No renderer: a rotation is only set, never read.
 	public struct Quaternion
 	{
-		public Vector3 eulerAngles;
-		public static Quaternion Euler(float x, float y, float z) { return new Quaternion { eulerAngles = new Vector3(x, y, z) }; }
+		public static Quaternion Euler(float x, float y, float z) { return new Quaternion(); }
 	}
 
 	public struct Color
