@@ -216,7 +216,7 @@ public class PlacesTests
 		Game.Call(place, "flirtSuccess");
 		Assert.Equal("gfx/flirt_success", Game.Sprite("img_flirt_S_F"));
 		Assert.Equal(2, PlayerPrefs.GetInt(girl));
-		Assert.Equal(100 + bonus, mainSceneScript.money);
+		Assert.Equal((100 + bonus, 100 + bonus), (mainSceneScript.money, PlayerPrefs.GetInt("money")));
 	}
 
 	[Fact]

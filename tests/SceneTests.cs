@@ -75,8 +75,9 @@ public class SceneTests
 		Assert.Equal(loadCharacter.loadSkinColor(2), Game.Get<Image>("img_head").color);
 		Assert.Equal("character/body/head/noses/2", Game.Sprite("img_nose"));
 
+		PlayerPrefs.SetInt("xp", 1500);
 		Game.Script<characterCreatorScript>().Save();
-		Assert.Equal((1, 2, 2, 100), (PlayerPrefs.GetInt("isCreated"), PlayerPrefs.GetInt("skinColor"), PlayerPrefs.GetInt("nose"), PlayerPrefs.GetInt("money")));
+		Assert.Equal((1, 2, 2, 100, 0), (PlayerPrefs.GetInt("isCreated"), PlayerPrefs.GetInt("skinColor"), PlayerPrefs.GetInt("nose"), PlayerPrefs.GetInt("money"), PlayerPrefs.GetInt("xp")));
 		ELANNotification gift = Game.Get<ELANNotification>("notification");
 		Assert.Equal(1800, gift.delay);
 		Assert.True(ELANManager.scheduled.ContainsKey(PlayerPrefs.GetInt("notificationIDFreeGift")));

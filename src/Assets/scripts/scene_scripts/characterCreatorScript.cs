@@ -192,6 +192,7 @@ public class characterCreatorScript : MonoBehaviour {
 		PlayerPrefs.SetInt("sound", 1);
 		PlayerPrefs.SetInt("isCreated", 1);
 		PlayerPrefs.SetInt("characterLevel", 1);
+		PlayerPrefs.SetInt("xp", 0);
 		PlayerPrefs.SetInt("energy", 100);
 		PlayerPrefs.SetInt("money", 100);
 		PlayerPrefs.SetString("timeRemaining",mainSceneScript.timeRemaining.AddHours(0).ToBinary().ToString());

@@ -95,6 +95,7 @@ public class gymreceptionScript : MonoBehaviour
 			mainSceneScript.isReceptionFirstStart = 2;
 			PlayerPrefs.SetInt ("isReceptionFirstStart", mainSceneScript.isReceptionFirstStart);
 			mainSceneScript.money += 100;
+			PlayerPrefs.SetInt("money", mainSceneScript.money);
 			loadCharacter.imageChange ("img_flirt_S_F", "gfx/flirt_success", new Color(1f, 1f, 1f));
 			img_flirt_S_F.GetComponent<Animation>().Play ("anim_success");
 			HUDScript.loadHUDDatas();
