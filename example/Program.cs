@@ -41,19 +41,35 @@ static class Program
 				if (int.TryParse(words[2], out int value)) PlayerPrefs.SetInt(words[1], value);
 				else PlayerPrefs.SetString(words[1], string.Join(" ", words.Skip(2)));
 				break;
+			case "slide":
+				GameObject.Find(words[1]).GetComponent<Slider>().value = float.Parse(words[2], CultureInfo.InvariantCulture);
+				break;
 			case "show":
 				foreach (GameObject o in SceneRunner.objects)
 				{
-					Text text = o.components.OfType<Text>().FirstOrDefault();
-					Image image = o.components.OfType<Image>().FirstOrDefault();
-					if (text != null) Console.WriteLine(o.name + ": \"" + text.text + "\"");
-					if (image != null) Console.WriteLine(o.name + ": " + (image.sprite == null ? "no sprite" : image.sprite.name) + " " + image.color);
+					string[] lines = o.components.Select(Describe).Where(description => description != null).Select(description => o.name + ": " + description).ToArray();
+					Console.WriteLine(lines.Length > 0 ? string.Join(Environment.NewLine, lines) : o.name);
 				}
 				foreach (var pref in PlayerPrefs.values) Console.WriteLine("pref " + pref.Key + " = " + pref.Value);
 				break;
 			default:
 				Call(words);
 				break;
+		}
+	}
+
+	// What a Text, Image, Button or Slider shows; null for any other component.
+	static string Describe(Component component)
+	{
+		Vector3 p = component.transform.localPosition;
+		string at = string.Format(CultureInfo.InvariantCulture, " at ({0}, {1})", p.x, p.y);
+		switch (component)
+		{
+			case Text text: return "\"" + text.text + "\"";
+			case Image image: return (image.sprite == null ? "no sprite" : image.sprite.name) + " " + image.color + at;
+			case Button button: return "button " + (button.interactable ? "interactable" : "not interactable") + at;
+			case Slider slider: return "slider " + slider.value.ToString(CultureInfo.InvariantCulture);
+			default: return null;
 		}
 	}
 
