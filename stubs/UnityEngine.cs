@@ -67,7 +67,7 @@ namespace UnityEngine
 	{
 		public Vector3 localPosition;
 		public Quaternion rotation;
-		public Vector3 localScale = new Vector3(1, 1, 1);
+		public Vector3 localScale;
 	}
 
 	public class RectTransform : Transform
@@ -187,7 +187,6 @@ namespace UnityEngine
 		public float x, y;
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
-		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
 	}
 
 	public struct Vector3
