@@ -81,7 +81,7 @@ static class Program
 			MethodInfo method = script.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)
 				.FirstOrDefault(m => m.Name == words[0] && m.GetParameters().Length == words.Length - 1);
 			if (method == null) continue;
-			object[] arguments = method.GetParameters().Select(p => Convert.ChangeType(words[1], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
+			object[] arguments = method.GetParameters().Select((p, i) => Convert.ChangeType(words[i + 1], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
 			try { method.Invoke(script, arguments); }
 			catch (TargetInvocationException e) { throw e.InnerException; }
 			return;

@@ -126,22 +126,34 @@ public class GymTests
 		Assert.Equal((99, 1), (PlayerPrefs.GetInt("energy"), PlayerPrefs.GetInt("xp")));
 	}
 
+	// Plays the exercise: the player's move before each of the first frames, then the exercise left alone in
+	// frames of that many seconds until it has run down; gives the seconds it lasted.
+	static int PlayThenLeave(Type training, int frames, Action<int> move, float frameSeconds)
+	{
+		Game.Reset();
+		Training(training);
+		for (int i = 0; i < frames; i++)
+		{
+			move(i);
+			Game.Frames(1);
+		}
+		Assert.Equal(frames / 10 + " SEC", Shown("txt_repeats"));
+		Game.Frames((int)(200 / frameSeconds), frameSeconds);
+		return int.Parse(Shown("txt_repeats").Split(' ')[0]);
+	}
+
 	[Fact]
 	public void RunningKeepsThePaceWithTwoButtonsAndTheSecondsAreTheResult()
 	{
-		Training(typeof(runningScript));
-		runningScript running = Game.Script<runningScript>();
-		running.button1Press();
-		for (int i = 0; i < 45; i++)
+		Action<int> press = i =>
 		{
-			if (i % 2 == 0) running.button2Press(); else running.button1Press();
-			Game.Frames(1);
-		}
-		Assert.Equal("4 SEC", Shown("txt_repeats"));
-		Game.Frames(400);
-		int seconds = int.Parse(Shown("txt_repeats").Split(' ')[0]);
+			if (i == 0) Game.Script<runningScript>().button1Press();
+			if (i % 2 == 0) Game.Script<runningScript>().button2Press(); else Game.Script<runningScript>().button1Press();
+		};
+		int seconds = PlayThenLeave(typeof(runningScript), 45, press, 0.1f);
 		Assert.Equal((100 - seconds / 4, seconds / 4), (PlayerPrefs.GetInt("energy"), PlayerPrefs.GetInt("xp")));
 		Assert.True(seconds > 4);
+		Assert.InRange(PlayThenLeave(typeof(runningScript), 45, press, 0.02f), seconds - 1, seconds + 1);
 	}
 
 	[Theory]
@@ -149,27 +161,23 @@ public class GymTests
 	[InlineData(typeof(bicycleScript), 5)]
 	public void SlidingUpAndDownKeepsGoingAndTheSecondsAreTheResult(Type training, int secondsAnXP)
 	{
-		Training(training);
-		Slider slider = Game.Get<Slider>("slider");
-		for (int i = 0; i < 25; i++)
+		Action<int> slide = i =>
 		{
-			slider.value = i % 2 == 0 ? 0.9f : 0.1f;
+			Game.Get<Slider>("slider").value = i % 2 == 0 ? 0.9f : 0.1f;
 			Game.Call(training, "valueChange");
-			Game.Frames(1);
-		}
-		Assert.Equal("2 SEC", Shown("txt_repeats"));
-		Game.Frames(400);
-		int seconds = int.Parse(Shown("txt_repeats").Split(' ')[0]);
+		};
+		int seconds = PlayThenLeave(training, 25, slide, 0.1f);
 		Assert.Equal((100 - seconds / secondsAnXP, seconds / secondsAnXP), (PlayerPrefs.GetInt("energy"), PlayerPrefs.GetInt("xp")));
 		Assert.True(seconds > 2);
+		Assert.InRange(PlayThenLeave(training, 25, slide, 0.02f), seconds - 1, seconds + 1);
 	}
 
 	[Theory]
 	[InlineData(1, "img_suly1_bal img_suly2_bal img_suly1_jobb img_suly2_jobb")]
 	[InlineData(5, "img_suly1_bal img_suly3_bal img_suly1_jobb img_suly3_jobb")]
 	[InlineData(12, "img_suly2_bal img_suly3_bal img_suly2_jobb img_suly3_jobb")]
-	[InlineData(28, "img_suly2_bal img_suly3_bal img_suly3_jobb")]
-	[InlineData(40, "img_suly2_bal img_suly3_bal")]
+	[InlineData(28, "img_suly2_bal img_suly3_bal img_suly2_jobb img_suly3_jobb")]
+	[InlineData(40, "img_suly2_bal img_suly3_bal img_suly2_jobb img_suly3_jobb")]
 	public void DumbbellsMatchTheLevelTier(int level, string hidden)
 	{
 		mainSceneScript.characterLevel = level;

@@ -152,6 +152,7 @@ public class PlacesTests
 		shop.SelectNutrition(4);
 		Assert.Equal(("2X", "FOR 8 TRAININGS", "8$"), (Game.Get<Text>("txt_nutrition_szorzo").text, Game.Get<Text>("txt_nutrition_szorzo2").text, Game.Get<Text>("txt_nutrition_cost").text));
 		Assert.Equal("gfx/HUD/hud1", Game.Sprite("img_nutrition_szorzo"));
+		Assert.NotEqual((-30f, 15f), Game.At("imgNutritios"));
 		shop.BuyNutrition();
 		Assert.Equal((92, 4, 8), (PlayerPrefs.GetInt("money"), PlayerPrefs.GetInt("nutrition"), PlayerPrefs.GetInt("nutrition_quantity")));
 	}
@@ -165,6 +166,7 @@ public class PlacesTests
 		restaurant.foodSelector();
 		restaurant.SelectFood(3);
 		Assert.Equal(("15$", "+18% ENERGY"), (Game.Get<Text>("txt_restaurant_cost").text, Game.Get<Text>("txt_restaurant_cost_label").text));
+		Assert.NotEqual(Game.At("imgCost"), Game.At("imgfoods"));
 		restaurant.BuyFood();
 		Assert.Equal((85, 68), (PlayerPrefs.GetInt("money"), PlayerPrefs.GetInt("energy")));
 	}

@@ -155,7 +155,7 @@ public class HUDScript : MonoBehaviour {
 		txt_energy.text 	= mainSceneScript.energy.ToString() + "%";
 		
 		if (mainSceneScript.nutrition > 0) {
-			img_nutrition.color = new Color (255f, 206f, 0f, 1f);
+			img_nutrition.color = new Color (1f, 206f / 255f, 0f, 1f);
 			txt_nutrition.color = new Color (0f, 0f, 0f, 1f);
 			txt_nutrition.text = mainSceneScript.nutrition_quantity + "X";
 		}

@@ -36,7 +36,7 @@ public class tattooScript : MonoBehaviour {
 	int[] bodyCosts 	= {40, 70, 100};
 	int[] bodyEnabled 	= {20, 28,  37};
 	
-	int[] uaCosts 		= {20, 25, 30,   4, 45, 45, 50};
+	int[] uaCosts 		= {20, 25, 30,  40, 45, 45, 50};
 	int[] uaEnabled 	= {20, 20, 24,  28, 31, 36, 41};
 	
 	int[] laCosts 		= {20, 25, 30, 40, 40, 48};

@@ -124,7 +124,7 @@ public class citySceneScript : MonoBehaviour {
 
 			if (ts.TotalHours <= 0f && ts.TotalMinutes <= 0f && ts.TotalSeconds <= 0f) {
 				show_gift ();
-			} else if (ts.TotalHours < 1f && ts.TotalMinutes < 1f && ts.TotalSeconds == 3f) {
+			} else if (ts.TotalHours < 1f && ts.TotalMinutes < 1f && ts.TotalSeconds <= 3f) {
 				ELANManager.CancelLocalNotification(mainSceneScript.notificationIDFreeGift);
 			}
 		}
@@ -146,7 +146,7 @@ public class citySceneScript : MonoBehaviour {
 				PlayerPrefs.SetInt("workingMoneyPlus", mainSceneScript.workingMoneyPlus);
 			}
 			else{
-				if(ts.TotalHours < 1f && ts.TotalMinutes < 1f && ts.TotalSeconds == 3f){
+				if(ts.TotalHours < 1f && ts.TotalMinutes < 1f && ts.TotalSeconds <= 3f){
 					ELANManager.CancelLocalNotification(mainSceneScript.notificationID);
 				}
 				this.text_timeRemaining.text = String.Format("WORK TIME: {0:D2}:{1:D2}:{2:D2}", ts.Hours, ts.Minutes, ts.Seconds);

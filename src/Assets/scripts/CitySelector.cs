@@ -57,6 +57,7 @@ public class nutritionScript : MonoBehaviour {
 	
 	void hideSelectors(){
 		imgCost.transform.localPosition = new Vector2(-30,1400);
+		imgNutritios.transform.localPosition = new Vector2(-30,1400);
 	}
 	
 	public void NutritionSelector(){//Celsator megjelenítése

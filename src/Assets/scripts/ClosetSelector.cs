@@ -66,6 +66,7 @@ public class restaurantScript : MonoBehaviour {
 	
 	void hideSelectors(){
 		imgCost.transform.localPosition = new Vector2(2000,1400);
+		imgfoods.transform.localPosition = new Vector2(2000,1400);
 	}
 	
 	public void foodSelector(){//Celsator megjelenítése

@@ -31,7 +31,7 @@ public class abs1Script : MonoBehaviour {
     void Update () {
         if (isStarted)
         {
-            GetComponent<Animation>()[animName].speed += reps * difficulty;
+            GetComponent<Animation>()[animName].speed += reps * difficulty * Time.deltaTime;
             percent = -GetComponent<Animation>()[animName].speed;
             reps = (int)(Time.time - startTime);
             txt_repeats.text = reps + " SEC";

@@ -34,7 +34,7 @@ public class bicycleScript : MonoBehaviour
     {
         if (isStarted)
         {
-            GetComponent<Animation>()[animName].speed += reps * difficulty;
+            GetComponent<Animation>()[animName].speed += reps * difficulty * Time.deltaTime;
             percent = -GetComponent<Animation>()[animName].speed;
             reps = (int)(Time.time - startTime);
             txt_repeats.text = reps + " SEC";

@@ -34,7 +34,7 @@ public class runningScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (isStarted) {
-			GetComponent<Animation>() [animName].speed = GetComponent<Animation>() [animName].speed + (reps * difficulty);
+			GetComponent<Animation>() [animName].speed = GetComponent<Animation>() [animName].speed + (reps * difficulty * Time.deltaTime);
 			percent = -GetComponent<Animation>() [animName].speed / 4;//sebesseg kiszamitasa
 			reps = (int)(Time.time - startTime);
 			txt_repeats.text = reps + " SEC"; //kiiratas
