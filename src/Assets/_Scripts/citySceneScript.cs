@@ -119,7 +119,7 @@ public class citySceneScript : MonoBehaviour {
 	private void Update(){
 		this.currentTime = DateTime.Now;
 		if (!freeGiftShow) {
-			this.ts = Convert.ToDateTime (mainSceneScript.timeRemainingFreeGift) - currentTime;
+			this.ts = mainSceneScript.timeRemainingFreeGift - currentTime;
 			this.txt_freeGift_time.text = String.Format ("{0:D2}:{1:D2}:{2:D2}", ts.Hours, ts.Minutes, ts.Seconds);
 
 			if (ts.TotalHours <= 0f && ts.TotalMinutes <= 0f && ts.TotalSeconds <= 0f) {
@@ -130,7 +130,7 @@ public class citySceneScript : MonoBehaviour {
 		}
 
 		if(mainSceneScript.isWorking == 1){
-			this.ts = Convert.ToDateTime(mainSceneScript.timeRemaining) - currentTime;
+			this.ts = mainSceneScript.timeRemaining - currentTime;
 
 			if(ts.TotalHours <= 0f && ts.TotalMinutes <= 0f && ts.TotalSeconds <= 0f){
 				this.txtCancel.text = "OK";
@@ -167,7 +167,7 @@ public class citySceneScript : MonoBehaviour {
 			}
 		}
 		else if(mainSceneScript.isSleeping == 1){
-			this.ts = Convert.ToDateTime(mainSceneScript.timeRemaining) - currentTime;
+			this.ts = mainSceneScript.timeRemaining - currentTime;
 
 			if(ts.TotalHours <= 0f && ts.TotalMinutes <= 0f && ts.TotalSeconds <= 0f){
 				this.imgSleep.transform.localPosition = new Vector2(0f,2000f);

@@ -195,7 +195,7 @@ public class characterCreatorScript : MonoBehaviour {
 		PlayerPrefs.SetInt("xp", 0);
 		PlayerPrefs.SetInt("energy", 100);
 		PlayerPrefs.SetInt("money", 100);
-		PlayerPrefs.SetString("timeRemaining",mainSceneScript.timeRemaining.AddHours(0).ToBinary().ToString());
+		PlayerPrefs.SetString("timeRemaining",mainSceneScript.timeRemaining.ToBinary().ToString());
 		PlayerPrefs.SetInt("isWorking", 0);
 		PlayerPrefs.SetInt("isSleeping", 0);
 		PlayerPrefs.SetInt("skinColor", mainSceneScript.skinColor);
