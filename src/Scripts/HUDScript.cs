@@ -126,12 +126,12 @@ public class HUDScript : MonoBehaviour {
 	}
 	
 	public static int LVLCounter() {
-		float ereduetiXPhez = mainSceneScript.xp;
+		float remainingXP = mainSceneScript.xp;
 		int i = 1;
 		int j = 0;
 		
-		while (ereduetiXPhez >= 0) {
-			ereduetiXPhez -= (2 * (i * i) + 40);
+		while (remainingXP >= 0) {
+			remainingXP -= (2 * (i * i) + 40);
 			i++;
 			j++;
 		}
