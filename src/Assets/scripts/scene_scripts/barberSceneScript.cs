@@ -137,7 +137,7 @@ public class barberSceneScript : MonoBehaviour {
 				txt_cost_title.text = "FACIAL HAIR COST";
 				break;
 		}
-		imgCost.transform.localPosition = new Vector2(-30,30);
+		imgCost.transform.localPosition = new Vector2(bentX,30);
 	}
 	
 	public void hideSelectors(){
