@@ -176,8 +176,8 @@ public class GymTests
 	[InlineData(1, "img_suly1_bal img_suly2_bal img_suly1_jobb img_suly2_jobb")]
 	[InlineData(5, "img_suly1_bal img_suly3_bal img_suly1_jobb img_suly3_jobb")]
 	[InlineData(12, "img_suly2_bal img_suly3_bal img_suly2_jobb img_suly3_jobb")]
-	[InlineData(28, "img_suly2_bal img_suly3_bal img_suly2_jobb img_suly3_jobb")]
-	[InlineData(40, "img_suly2_bal img_suly3_bal img_suly2_jobb img_suly3_jobb")]
+	[InlineData(28, "img_suly3_bal img_suly3_jobb")]
+	[InlineData(40, "")]
 	public void DumbbellsMatchTheLevelTier(int level, string hidden)
 	{
 		mainSceneScript.characterLevel = level;

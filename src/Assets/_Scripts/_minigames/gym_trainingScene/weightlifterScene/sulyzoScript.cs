@@ -49,16 +49,10 @@ public class sulyzoScript : MonoBehaviour {
 			img_suly3_jobb.color = new Color(1f, 1f, 1f, 0f);
 			break;
 		case 4:
-			img_suly2_bal.color = new Color(1f, 1f, 1f, 0f);
 			img_suly3_bal.color = new Color(1f, 1f, 1f, 0f);
-			img_suly2_jobb.color = new Color(1f, 1f, 1f, 0f);
 			img_suly3_jobb.color = new Color(1f, 1f, 1f, 0f);
 			break;
 		case 5:
-			img_suly2_bal.color = new Color(1f, 1f, 1f, 0f);
-			img_suly3_bal.color = new Color(1f, 1f, 1f, 0f);
-			img_suly2_jobb.color = new Color(1f, 1f, 1f, 0f);
-			img_suly3_jobb.color = new Color(1f, 1f, 1f, 0f);
 			break;
 		}
 
